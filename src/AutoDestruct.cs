@@ -1,0 +1,52 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Destroys its object after time seconds. With isAlpha set, it lowers the material alpha every
+/// frame.
+/// </summary>
+public class AutoDestruct : MonoBehaviour
+{
+    public float time;
+    public bool isAlpha;
+
+    /// <summary>
+    /// Holds whichever instance woke most recently.
+    /// </summary>
+    public static AutoDestruct instance = null;
+    void Awake()
+    {
+        instance = this;
+    }
+
+
+    void Start()
+    {
+        StartCoroutine(AutoDestroy());
+    }
+
+    void Update()
+    {
+        if (isAlpha)
+        {
+            Color tempColor = renderer.material.color;
+            tempColor.a--;
+            renderer.material.color = tempColor;
+
+        }
+    }
+
+    IEnumerator AutoDestroy()
+    {
+        yield return new WaitForSeconds(time);
+        Destroy(gameObject);
+    }
+
+    public void SetColor(float r, float g, float b, float a)
+    {
+        Color tempColor = renderer.material.GetColor("_TintColor");
+        tempColor = new Color(r, g, b, a);
+        renderer.material.SetColor("_TintColor", tempColor);
+    }
+
+}
