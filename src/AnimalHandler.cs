@@ -318,7 +318,7 @@ public class AnimalHandler : MonoBehaviour
 			PopupManger.instance.CreatePopUp(PopUpType.ScoreIncreasor,"300");
 			GameManager.instance._NoofHitGoat++;
 			
-			if(GameManager.instance._NoofHitGoat  >= GameManager.instance._NoofHitGoat)
+			if(GameManager.instance._NoofHitGoat  >= GameManager.instance._NoOfhitGoatObjective)
 			{
 				GameManager.instance.ObjectiveCompleted(eObjectiveType.FindGoatObject);
 			}

@@ -57,9 +57,9 @@ public class PopupManger : MonoBehaviour
 
 			case PopUpType.ObjectiveCopltd:
 			_ObjectiveScreen.LoadScreen("ObjectiveScreen");
-			if(MsgPopUp.instance!= null)
+			if(ObjectiveScreen.instance!= null)
 			{
-				MsgPopUp.instance.SetTextValue(pTextTodisplay);
+				ObjectiveScreen.instance.SetTextValue(pTextTodisplay);
 			}
 
 			break;

@@ -10,7 +10,7 @@ public enum PopUpType
 
 public enum eAnimalType {GOAT , WOLF , CAR }
 
-public enum eAnimationType {RUNNING , WALKING }
+public enum eAnimationType {RUNNING , WALKING , FULL }
 
 public enum eEnvironMentType
 {
@@ -22,6 +22,13 @@ public enum eMovementType { alongthePath, reverseofPath }
 public enum eObstacleStatus { nothitted ,hitted}
 
 public enum ePlayerStatus {none,idle,running,die}
+
+/// <summary>
+/// Indexes for GameManager.PlayGoatAnimation.
+/// </summary>
+public enum eGoatAnimation { IDLE = 0, RUNNING = 8 }
+
+public enum eGUI_ITEMS_MANAGER_STATE { None, Entering, Exiting }
 
 public enum eScreen {home,environmentSelection,play,pause,GameOver}
 
