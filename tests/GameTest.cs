@@ -84,3 +84,12 @@ public abstract class GameTest : IDisposable
 		Goat.transform.position = position;
 	}
 }
+
+public static class Screen
+{
+	/// <summary>The texts of every active GUIText, as the player sees them.</summary>
+	public static string[] Texts()
+	{
+		return Engine.SceneObjects().Where(go => go.activeInHierarchy && go.GetComponent<GUIText>() != null).Select(go => go.GetComponent<GUIText>().text).ToArray();
+	}
+}
