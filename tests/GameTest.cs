@@ -73,6 +73,13 @@ public abstract class GameTest : IDisposable
 		return Engine.SceneObjects().Where(go => go.tag == tag && go.activeInHierarchy).ToArray();
 	}
 
+	/// <summary>Runs the player into the object from 1.5 units away, then stops.</summary>
+	protected static void RunInto(GameObject target)
+	{
+		Face(target, 1.5f);
+		Do("hold Vertical 1", "wait 0.5", "hold Vertical 0", "wait 0.5");
+	}
+
 	/// <summary>Puts the player just short of the object, facing it, to run into it.</summary>
 	protected static void Face(GameObject target, float gap)
 	{

@@ -71,3 +71,96 @@ public class ViewTests : GameTest
 		Assert.Contains("Baahaa ! Baahaa !\nFinally one of My Kind !\nShe is So Beautiful !!", Screen.Texts());
 	}
 }
+
+public class KnockOverTests : GameTest
+{
+	[Fact]
+	public void KnockingACheerleaderScores300TipsItOverAndShowsTheFrontCameraInSlowMotion()
+	{
+		StartLevel("1_Stadium");
+		GameObject cheerLeader = Tagged("cheerLeader")[0];
+		Face(cheerLeader, 1.5f);
+		Do("hold Vertical 1", "wait 0.3");
+		Assert.Contains("300", Screen.Texts());
+		Assert.Equal("300", GamePlayScreenItemManger.instance._ScoreText.text);
+		Assert.Equal(270, cheerLeader.transform.eulerAngles.x, 3);
+		Assert.True(GameManager.instance._FrontCamera.activeSelf);
+		Assert.Equal(0.4f, Time.timeScale);
+		Do("hold Vertical 0", "wait 0.5");
+		Assert.False(GameManager.instance._FrontCamera.activeSelf);
+		Assert.Equal(1, Time.timeScale);
+		RunInto(cheerLeader);
+		Assert.Equal(300, GameManager.instance._Score);
+	}
+
+	[Fact]
+	public void CratesGive100AndComeBackAfterTenSeconds()
+	{
+		StartLevel("1_Stadium");
+		GameObject crate = Tagged("crate")[0];
+		RunInto(crate);
+		Assert.Equal(100, GameManager.instance._Score);
+		Do("wait 8.5");
+		Assert.True(crate != null);
+		Do("wait 1");
+		Assert.True(crate == null);
+		Assert.Single(Tagged("crate"));
+	}
+
+	[Fact]
+	public void VehiclesAndTyresGive50AndComeBackAfterTenSeconds()
+	{
+		StartLevel("1_City");
+		GameObject tyre = Tagged("tyre")[0];
+		RunInto(tyre);
+		RunInto(Tagged("vlc")[0]);
+		Assert.Equal(100, GameManager.instance._Score);
+		Do("wait 9.5");
+		Assert.True(tyre == null);
+		Assert.Equal(2, Tagged("tyre").Length);
+		Assert.Equal(2, Tagged("vlc").Length);
+	}
+
+	[Fact]
+	public void KnockedPeopleComeBackOnceTheGoatIs20UnitsAway()
+	{
+		StartLevel("1_City");
+		GameObject person = Tagged("ppl")[0];
+		Vector3 place = person.transform.position;
+		RunInto(person);
+		Assert.Equal(300, GameManager.instance._Score);
+		Do("wait 1");
+		Assert.True(person != null);
+		Goat.transform.position = place + new Vector3(20, 0, 0);
+		Do("wait 0.1");
+		Assert.True(person == null);
+		GameObject back = Tagged("ppl").Single(p => p.name == "0");
+		Assert.Equal(place, back.transform.position);
+		Assert.Equal(0, back.transform.eulerAngles.x);
+	}
+}
+
+public class FootballTests : GameTest
+{
+	[Fact]
+	public void PushingTheBallIntoTheGoalScores500AndANewBallComesAfterEightSeconds()
+	{
+		StartLevel("1_Stadium");
+		GameObject ball = Tagged("football")[0];
+		Vector3 place = ball.transform.position;
+		Do("hold Vertical 1", "wait 5.5", "hold Vertical 0");
+		Assert.Contains("Baahaa !Baahaa !\nGoal !", Screen.Texts());
+		Assert.Equal(500, GameManager.instance._Score);
+		Assert.Contains("goal Completed", Output);
+		Do("wait 7");
+		Assert.True(ball != null);
+		Do("wait 1");
+		Assert.True(ball == null);
+		GameObject next = Tagged("football").Single();
+		Assert.Equal(place, next.transform.position);
+		Goat.transform.position = new Vector3(0, 0.5f, 0);
+		Do("hold Vertical 1", "wait 5.5");
+		Assert.Contains("Baahaa !Baahaa !\nI am getting good\nin FootBall !", Screen.Texts());
+		Assert.Equal(1000, GameManager.instance._Score);
+	}
+}
