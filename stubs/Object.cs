@@ -90,6 +90,11 @@ namespace UnityEngine
 			}
 			else if (was && !activeInHierarchy)
 			{
+				// A deactivated body leaves the simulation and loses its motion.
+				if (rigidbody != null)
+				{
+					rigidbody.velocity = Vector3.zero;
+				}
 				Engine.StopCoroutines();
 			}
 		}
