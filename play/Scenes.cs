@@ -18,6 +18,9 @@ public static class Scenes
 		camera.AddComponent<Camera>();
 		GameObject board = Make("Board", null, Vector3.zero);
 		board.transform.localScale = new Vector3(10, 6, 1);
+		OffSetManager scroll = board.AddComponent<OffSetManager>();
+		scroll._mMyMaterial = board.AddComponent<Renderer>().material;
+		scroll._fSpeedX = 0.01f;
 		GameObject splash = Make("Splash", null, Vector3.zero);
 		splash.AddComponent<test1>().bord1 = board;
 		splash.AddComponent<OnlaunchScript>();
