@@ -164,3 +164,27 @@ public class FootballTests : GameTest
 		Assert.Equal(1000, GameManager.instance._Score);
 	}
 }
+
+public class PlayerTests : GameTest
+{
+	[Fact]
+	public void SevenPlayersCompleteTheirObjectiveAndAKnockedPlayerWalksAgainOnceTheGoatIsAway()
+	{
+		StartLevel("1_Stadium");
+		for (int i = 0; i < 7; i++)
+		{
+			Assert.DoesNotContain("hit7player Completed", Output);
+			RunInto(Named("player" + i)[0]);
+		}
+		Assert.Contains("hit7player Completed", Output);
+		Assert.Equal(2100, GameManager.instance._Score);
+		PlayerMoveMent player = Named("player6")[0].GetComponent<PlayerMoveMent>();
+		Assert.False(player.enabled);
+		Goat.transform.position = new Vector3(0, 0.5f, 0);
+		Do("wait 0.1");
+		Assert.True(player.enabled);
+		Assert.True(player.rigidbody.freezeRotation);
+		Assert.Equal(0, player.transform.eulerAngles.x);
+		Assert.Equal(eObstacleStatus.nothitted, player.GetComponent<Obstacle>()._eObstacleStatus);
+	}
+}
