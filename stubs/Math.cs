@@ -55,8 +55,6 @@ namespace UnityEngine
 		}
 
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2; }
-
-		public override string ToString() { return string.Format("({0:0.0}, {1:0.0}, {2:0.0})", x, y, z); }
 	}
 
 	public struct Vector2

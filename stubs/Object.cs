@@ -28,8 +28,6 @@ namespace UnityEngine
 
 		public override int GetHashCode() { return base.GetHashCode(); }
 
-		public override string ToString() { return name; }
-
 		public static void Destroy(Object o) { Engine.Destroy(o); }
 
 		public static Object Instantiate(Object original) { return Engine.Clone((GameObject)original); }
@@ -60,8 +58,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 			transform = AddComponent<Transform>();
 		}
-
-		public GameObject() : this("New Game Object") { }
 
 		public Transform transform { get; private set; }
 		public bool activeSelf { get { return mActive; } }
@@ -155,7 +151,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }

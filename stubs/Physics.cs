@@ -42,8 +42,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
-		public Vector3 point;
 	}
 
 	public static class Physics
@@ -201,7 +199,7 @@ namespace UnityEngine
 				if (!inside && near <= far && near <= distance)
 				{
 					distance = (float)near;
-					hit = new RaycastHit { collider = box, distance = distance, point = ray.origin + ray.direction * distance };
+					hit = new RaycastHit { collider = box };
 					found = true;
 				}
 			}
