@@ -11,7 +11,7 @@ public class AnimalTests : GameTest
 		GameObject goat = Goat;
 		GameObject truck = Tagged("truck")[0];
 		RunInto(truck);
-		Assert.Contains("You can drive this \nGoatMobile for 30\n seconds only !!", Screen.Texts());
+		Assert.Contains("You can drive this \nGoatMobile for 30\n seconds only !!", OnScreen.Texts());
 		Assert.False(goat.activeSelf);
 		Assert.Same(truck.transform, Camera.main.transform.parent);
 		Assert.Equal(new Vector3(0, 3.15f, -3.56f), Camera.main.transform.localPosition);

@@ -92,7 +92,7 @@ public abstract class GameTest : IDisposable
 	}
 }
 
-public static class Screen
+public static class OnScreen
 {
 	/// <summary>The texts of every active GUIText, as the player sees them.</summary>
 	public static string[] Texts()

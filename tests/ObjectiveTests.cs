@@ -16,7 +16,7 @@ public class ObjectiveTests : GameTest
 			RunInto(cheerLeader);
 		}
 		Assert.Contains("hit5cheerLeader Completed", Output);
-		Assert.Contains("One of Six\nObjective Completed:", Screen.Texts());
+		Assert.Contains("One of Six\nObjective Completed:", OnScreen.Texts());
 		RunInto(Tagged("cheerLeader")[5]);
 		Assert.Equal(1, Count("sound: objectiveCompleted"));
 		PlayerPrefs.Reload();

@@ -51,15 +51,15 @@ public class ViewTests : GameTest
 		Face(Tagged("cheerLeader")[0], 3.5f);
 		Do("hold Vertical 1", "wait 0.4");
 		Assert.Equal("ramAttack", Goat.animation.clip.name);
-		Assert.Contains("Baahaa ! Baahaa !\nCheerLeaders !", Screen.Texts());
+		Assert.Contains("Baahaa ! Baahaa !\nCheerLeaders !", OnScreen.Texts());
 		Do("hold Vertical 0", "wait 0.5");
 		Face(Named("player3")[0], 2.8f);
 		Do("hold Vertical 1", "wait 0.3");
-		Assert.Contains("Baahaa ! Baahaa !\nPuny Humans Insight", Screen.Texts());
+		Assert.Contains("Baahaa ! Baahaa !\nPuny Humans Insight", OnScreen.Texts());
 		Do("hold Vertical 0", "wait 0.5");
 		Face(Named("player5")[0], 2.8f);
 		Do("hold Vertical 1", "wait 0.3");
-		Assert.Contains("Baahaa ! Baahaa !\n1 More Puny Human", Screen.Texts());
+		Assert.Contains("Baahaa ! Baahaa !\n1 More Puny Human", OnScreen.Texts());
 	}
 
 	[Fact]
@@ -68,7 +68,7 @@ public class ViewTests : GameTest
 		StartLevel("1_City");
 		Face(Tagged("animal")[0], 2.8f);
 		Do("hold Vertical 1", "wait 0.3");
-		Assert.Contains("Baahaa ! Baahaa !\nFinally one of My Kind !\nShe is So Beautiful !!", Screen.Texts());
+		Assert.Contains("Baahaa ! Baahaa !\nFinally one of My Kind !\nShe is So Beautiful !!", OnScreen.Texts());
 	}
 }
 
@@ -81,7 +81,7 @@ public class KnockOverTests : GameTest
 		GameObject cheerLeader = Tagged("cheerLeader")[0];
 		Face(cheerLeader, 1.5f);
 		Do("hold Vertical 1", "wait 0.3");
-		Assert.Contains("300", Screen.Texts());
+		Assert.Contains("300", OnScreen.Texts());
 		Assert.Equal("300", GamePlayScreenItemManger.instance._ScoreText.text);
 		Assert.Equal(270, cheerLeader.transform.eulerAngles.x, 3);
 		Assert.True(GameManager.instance._FrontCamera.activeSelf);
@@ -149,7 +149,7 @@ public class FootballTests : GameTest
 		GameObject ball = Tagged("football")[0];
 		Vector3 place = ball.transform.position;
 		Do("hold Vertical 1", "wait 5.5", "hold Vertical 0");
-		Assert.Contains("Baahaa !Baahaa !\nGoal !", Screen.Texts());
+		Assert.Contains("Baahaa !Baahaa !\nGoal !", OnScreen.Texts());
 		Assert.Equal(500, GameManager.instance._Score);
 		Assert.Contains("goal Completed", Output);
 		Do("wait 7");
@@ -160,7 +160,7 @@ public class FootballTests : GameTest
 		Assert.Equal(place, next.transform.position);
 		Goat.transform.position = new Vector3(0, 0.5f, 0);
 		Do("hold Vertical 1", "wait 5.5");
-		Assert.Contains("Baahaa !Baahaa !\nI am getting good\nin FootBall !", Screen.Texts());
+		Assert.Contains("Baahaa !Baahaa !\nI am getting good\nin FootBall !", OnScreen.Texts());
 		Assert.Equal(1000, GameManager.instance._Score);
 	}
 }

@@ -81,13 +81,13 @@ public class ScreenTests : GameTest
 		PopupManger popups = PopupManger.instance;
 		popups.CreatePopUp(PopUpType.ObjectiveCopltd, "objective text");
 		Do("wait 0.1");
-		Assert.Contains("objective text", Screen.Texts());
+		Assert.Contains("objective text", OnScreen.Texts());
 		Assert.Single(popups.mlistcurrentPopUps);
 		Do("wait 2.9");
-		Assert.Contains("objective text", Screen.Texts());
+		Assert.Contains("objective text", OnScreen.Texts());
 		Do("wait 0.1");
 		Assert.Empty(popups.mlistcurrentPopUps);
-		Assert.DoesNotContain("objective text", Screen.Texts());
+		Assert.DoesNotContain("objective text", OnScreen.Texts());
 
 		popups.CreatePopUp(PopUpType.MsgPopUp, "hidden");
 		Do("wait 0.1");
@@ -115,7 +115,7 @@ public class ScreenTests : GameTest
 		Application.LoadLevel(0);
 		Engine.Step();
 		Do("wait 0.1");
-		Assert.Equal(10f / 2 * UnityEngine.Screen.height / UnityEngine.Screen.width, Camera.main.orthographicSize);
+		Assert.Equal(10f / 2 * Screen.height / Screen.width, Camera.main.orthographicSize);
 		OffSetManager scroll = Named("Board")[0].GetComponent<OffSetManager>();
 		float offset = scroll._mMyMaterial.mainTextureOffset.x;
 		Do("wait 0.5");
