@@ -113,7 +113,7 @@ namespace UnityEngine
 					}
 					if (!trigger && depth.x > 0 && depth.y > 0 && depth.z > 0)
 					{
-						Separate(a, b, depth, fresh);
+						Separate(a, b, depth);
 					}
 				}
 			}
@@ -147,9 +147,9 @@ namespace UnityEngine
 
 		/// <summary>
 		/// The faster body is the mover: it is pushed out along the shallowest axis and stopped
-		/// there; a struck body that can move takes the mover's velocity.
+		/// there; a struck body that can move takes the mover's velocity while the mover closes on it.
 		/// </summary>
-		static void Separate(BoxCollider a, BoxCollider b, Vector3 depth, bool fresh)
+		static void Separate(BoxCollider a, BoxCollider b, Vector3 depth)
 		{
 			BoxCollider mover = a, other = b;
 			if (!Moves(a.rigidbody) || (Moves(b.rigidbody) && b.rigidbody.velocity.magnitude > a.rigidbody.velocity.magnitude))
@@ -158,12 +158,12 @@ namespace UnityEngine
 				other = a;
 			}
 			Rigidbody body = mover.rigidbody;
-			if (fresh && Moves(other.rigidbody))
+			int axis = depth.x <= depth.y && depth.x <= depth.z ? 0 : depth.y <= depth.z ? 1 : 2;
+			float side = mover.transform.position[axis] >= other.transform.position[axis] ? 1 : -1;
+			if (Moves(other.rigidbody) && (body.velocity[axis] - other.rigidbody.velocity[axis]) * side < 0)
 			{
 				other.rigidbody.velocity = body.velocity;
 			}
-			int axis = depth.x <= depth.y && depth.x <= depth.z ? 0 : depth.y <= depth.z ? 1 : 2;
-			float side = mover.transform.position[axis] >= other.transform.position[axis] ? 1 : -1;
 			Vector3 position = mover.transform.position;
 			position[axis] += side * depth[axis];
 			mover.transform.position = position;

@@ -131,7 +131,7 @@ public class KnockOverTests : GameTest
 		Assert.Equal(300, GameManager.instance._Score);
 		Do("wait 1");
 		Assert.True(person != null);
-		Goat.transform.position = place + new Vector3(20, 0, 0);
+		Goat.transform.position = person.transform.position + new Vector3(20, 0, 0);
 		Do("wait 0.1");
 		Assert.True(person == null);
 		GameObject back = Tagged("ppl").Single(p => p.name == "0");
@@ -162,6 +162,20 @@ public class FootballTests : GameTest
 		Do("hold Vertical 1", "wait 5.5");
 		Assert.Contains("Baahaa !Baahaa !\nI am getting good\nin FootBall !", OnScreen.Texts());
 		Assert.Equal(1000, GameManager.instance._Score);
+	}
+
+	[Fact]
+	public void ABallTheGoatRestsAgainstIsPushedWhenTheGoatRunsOn()
+	{
+		StartLevel("1_Stadium");
+		GameObject ball = Tagged("football")[0];
+		Goat.transform.position = new Vector3(0, 0.5f, 3.945f);
+		Do("wait 0.5");
+		Assert.Equal(3.945f, Goat.transform.position.z, 3);
+		Do("hold Vertical 1", "wait 1");
+		Assert.True(ball.transform.position.z > 7);
+		Do("wait 4");
+		Assert.Equal(500, GameManager.instance._Score);
 	}
 }
 
