@@ -50,8 +50,10 @@ namespace UnityEngine
 		/// <summary>Boxes this close count as touching, so a body at rest keeps its contact.</summary>
 		const float ContactGap = 0.01f;
 		static HashSet<(BoxCollider, BoxCollider)> contacts = new HashSet<(BoxCollider, BoxCollider)>();
+		/// <summary>The pairs in contact that have overlapped since they came into contact.</summary>
+		static HashSet<(BoxCollider, BoxCollider)> overlapped = new HashSet<(BoxCollider, BoxCollider)>();
 
-		internal static void Reset() { contacts.Clear(); }
+		internal static void Reset() { contacts.Clear(); overlapped.Clear(); }
 
 		static List<BoxCollider> ActiveBoxes()
 		{
@@ -113,11 +115,12 @@ namespace UnityEngine
 					}
 					if (!trigger && depth.x > 0 && depth.y > 0 && depth.z > 0)
 					{
-						Separate(a, b, depth);
+						Separate(a, b, depth, overlapped.Add((a, b)));
 					}
 				}
 			}
 			contacts = now;
+			overlapped.IntersectWith(now);
 			foreach ((BoxCollider a, BoxCollider b, bool trigger) in events)
 			{
 				if (trigger)
@@ -147,9 +150,10 @@ namespace UnityEngine
 
 		/// <summary>
 		/// The faster body is the mover: it is pushed out along the shallowest axis and stopped
-		/// there; a struck body that can move takes the mover's velocity while the mover closes on it.
+		/// there; a struck body that can move takes the mover's velocity in the first frame that the
+		/// pair overlaps, and after that, while the mover closes on it, only if it is already moving.
 		/// </summary>
-		static void Separate(BoxCollider a, BoxCollider b, Vector3 depth)
+		static void Separate(BoxCollider a, BoxCollider b, Vector3 depth, bool first)
 		{
 			BoxCollider mover = a, other = b;
 			if (!Moves(a.rigidbody) || (Moves(b.rigidbody) && b.rigidbody.velocity.magnitude > a.rigidbody.velocity.magnitude))
@@ -160,7 +164,7 @@ namespace UnityEngine
 			Rigidbody body = mover.rigidbody;
 			int axis = depth.x <= depth.y && depth.x <= depth.z ? 0 : depth.y <= depth.z ? 1 : 2;
 			float side = mover.transform.position[axis] >= other.transform.position[axis] ? 1 : -1;
-			if (Moves(other.rigidbody) && (body.velocity[axis] - other.rigidbody.velocity[axis]) * side < 0)
+			if (Moves(other.rigidbody) && (first || (other.rigidbody.velocity.magnitude > 0 && (body.velocity[axis] - other.rigidbody.velocity[axis]) * side < 0)))
 			{
 				other.rigidbody.velocity = body.velocity;
 			}

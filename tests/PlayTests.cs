@@ -94,6 +94,16 @@ public class KnockOverTests : GameTest
 	}
 
 	[Fact]
+	public void RunningThroughTheCheerleadersKnocksThemOverOneAfterAnother()
+	{
+		StartLevel("1_Stadium");
+		Face(Tagged("cheerLeader")[0], 1.5f);
+		Do("hold Vertical 1", "wait 8");
+		Assert.Contains("hit5cheerLeader Completed", Output);
+		Assert.True(GameManager.instance._Score >= 1500);
+	}
+
+	[Fact]
 	public void CratesGive100AndComeBackAfterTenSeconds()
 	{
 		StartLevel("1_Stadium");
