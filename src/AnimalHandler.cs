@@ -57,7 +57,8 @@ public class AnimalHandler : MonoBehaviour
 			InputManager.instance.mbIsCooldeWall = true;
 		}
 		
-		if(_eAnimalType  == eAnimalType.GOAT || _eAnimalType == eAnimalType.CAR || _eAnimalType == eAnimalType.WOLF)
+		// A wolf's cheerleader hits go to the wolf branch below.
+		if(_eAnimalType  == eAnimalType.GOAT || _eAnimalType == eAnimalType.CAR || (_eAnimalType == eAnimalType.WOLF && colision.collider.tag != "cheerLeader"))
 		{
 			// isCollide gates damage. One wall hit costs 0.25 health, and further wall hits are
 			// ignored until ChangeCollideCondition clears the flag one second later.

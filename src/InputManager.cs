@@ -61,9 +61,10 @@ public class InputManager : MonoBehaviour
             // analog drift does not keep it moving.
             if (Mathf.Abs(Input.GetAxis("Vertical")) >= 0.1f)
             {
-                // Speed scales with frame time: full forward (1.0) gives 7 * deltaTime, which
+                // Speed is tuned to one frame at GameManager's 60 a second, whatever the frame
+                // rate, and follows the time scale: full forward (1.0) gives 7 / 60, which
                 // TranslatePlayer then multiplies by 30.
-                TranslatePlayer(7f * Time.deltaTime * Input.GetAxis("Vertical"));
+                TranslatePlayer(7f / 60f * Time.timeScale * Input.GetAxis("Vertical"));
 
             }
             else
@@ -164,8 +165,8 @@ public class InputManager : MonoBehaviour
         }
         if (_isTimeStart)
         {
-            // Elapsed time minus paused time; mfWatingTime holds only the latest pause length, not
-            // a running total.
+            // Elapsed time since _StartTime, which Resume moves on by each pause, so no pause
+            // counts; mfWatingTime stays at the 0 that GameStart sets.
             if (Time.time - _StartTime - mfWatingTime >= GameManager.instance._OtherAnimalTime)
             {
                 // _PreviousObject must be set by whoever started the transformation; with null the
@@ -228,8 +229,8 @@ public class InputManager : MonoBehaviour
     void Resume()
     {
         enabled = true;
-        // Stores the length of this pause so the transformation timer excludes it.
-        mfWatingTime = Time.time - mfPuseStartTime;
+        // Moves the transformation timer's start on by this pause, so the timer excludes it.
+        _StartTime += Time.time - mfPuseStartTime;
     }
 
     public void RotatePlayer(Vector3 pvAngle)
@@ -314,9 +315,9 @@ public class InputManager : MonoBehaviour
                 {
                     GameManager.instance.PlayGoatAnimation((int)eGoatAnimation.RUNNING);
                 }
-                // Forward boost uses the world z velocity, not the speed along forward, so its
-                // size depends on which way the animal faces.
-                _AnimalObj.rigidbody.velocity = 3f * _AnimalObj.up + 5f * _AnimalObj.rigidbody.velocity.z * _AnimalObj.forward;
+                // Forward boost is five times the speed along forward, whichever way the animal
+                // faces.
+                _AnimalObj.rigidbody.velocity = 3f * _AnimalObj.up + 5f * Vector3.Dot(_AnimalObj.rigidbody.velocity, _AnimalObj.forward) * _AnimalObj.forward;
                 _AnimalObj.GetComponent<AnimalHandler>().mbIsGroundCollide = false;
                 mbIsUpWardForceGiven = true;
             }

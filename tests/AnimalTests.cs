@@ -5,7 +5,7 @@ using Xunit;
 public class AnimalTests : GameTest
 {
 	[Fact]
-	public void TheTruckIsDrivenForThirtySecondsOfPlayThenTheGoatStandsWhereItWas()
+	public void TheTruckIsDrivenForThirtySecondsOfPlayPausesLeftOutThenTheGoatStandsWhereItWas()
 	{
 		StartLevel("1_City");
 		GameObject goat = Goat;
@@ -19,7 +19,7 @@ public class AnimalTests : GameTest
 		Do("hold Vertical 1", "wait 1", "hold Vertical 0", "wait 1");
 		Vector3 parked = truck.transform.position;
 		Assert.True(Vector3.Distance(parked, Tagged("truck")[0].transform.position) < 0.01f);
-		Do("click 1_Pause", "wait 5", "click 1_Resume", "wait 26");
+		Do("click 1_Pause", "wait 5", "click 1_Resume", "wait 13", "click 1_Pause", "wait 5", "click 1_Resume", "wait 13");
 		Assert.True(truck != null);
 		Do("wait 1.5");
 		Assert.True(truck == null);
@@ -29,7 +29,7 @@ public class AnimalTests : GameTest
 	}
 
 	[Fact]
-	public void TouchingTheWolfMakesTheGoatAWolfForThirtySeconds()
+	public void TouchingTheWolfMakesTheGoatAWolfForThirtySecondsAndItsCheerleaderHitsScore1000()
 	{
 		StartLevel("1_Stadium");
 		GameObject goat = Goat;
@@ -41,7 +41,10 @@ public class AnimalTests : GameTest
 		Assert.Same(wolf.transform, Camera.main.transform.parent);
 		Assert.False(goat.activeSelf);
 		Assert.Contains("FindWolfinStadium Completed", Output);
-		Do("hold Vertical 0", "wait 29");
+		Face(Tagged("cheerLeader")[0], 1.5f);
+		Do("wait 0.5");
+		Assert.Equal(1000, GameManager.instance._Score);
+		Do("hold Vertical 0", "wait 28.5");
 		Assert.False(goat.activeSelf);
 		Do("wait 1");
 		Assert.True(goat.activeSelf);

@@ -24,8 +24,9 @@ public class DriveTests : GameTest
 		Assert.True(Goat.rigidbody.velocity.y < 2);
 		Do("wait 1");
 		Assert.Equal(0.5f, Goat.transform.position.y, 3);
-		Do("press space");
+		Do("hold Vertical 1", "wait 0.5", "press space");
 		Assert.True(Goat.rigidbody.velocity.y > 2.5f);
+		Assert.True(Goat.rigidbody.velocity.x > 10);
 	}
 
 	[Fact]
