@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Destroys its object after time seconds. With isAlpha set, it lowers the material alpha every
-/// frame.
+/// Destroys its object after time seconds. With isAlpha set, it fades the material alpha by one
+/// over those seconds.
 /// </summary>
 public class AutoDestruct : MonoBehaviour
 {
@@ -30,7 +30,7 @@ public class AutoDestruct : MonoBehaviour
         if (isAlpha)
         {
             Color tempColor = renderer.material.color;
-            tempColor.a--;
+            tempColor.a -= Time.deltaTime / time;
             renderer.material.color = tempColor;
 
         }

@@ -129,7 +129,11 @@ public class ScreenTests : GameTest
 		ParticleManager.instance.CreateParticle(geParticleType.celebration, Vector3.zero);
 		Assert.Equal(new Vector3(0, 1, 8), Named("GoalParticle(Clone)").Single().transform.position);
 		Assert.Equal(camera.position + camera.forward * 10, Named("CelebrationParticle(Clone)").Single().transform.position);
-		Do("wait 1.1");
+		AutoDestruct fading = Named("GoalParticle(Clone)").Single().GetComponent<AutoDestruct>();
+		fading.isAlpha = true;
+		Do("wait 0.5");
+		Assert.Equal(0.5f, fading.renderer.material.color.a, 1);
+		Do("wait 0.6");
 		Assert.Empty(Named("GoalParticle(Clone)"));
 		Assert.Empty(Named("CelebrationParticle(Clone)"));
 	}
