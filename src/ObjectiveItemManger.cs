@@ -94,6 +94,7 @@ public class ObjectiveItemManger : GUIItemsManager
 	{
 		_screenManager.LoadScreen("Empty");
 		EventManager.ResumeTrigger();
+		ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_Banner_Top_Ads, string.Empty, null);
 
 	}
 

@@ -64,11 +64,13 @@ public class ParticleManager : MonoBehaviour
 
 	public void ClearParticleObject()
 	{
-		// Only the first tracked object is destroyed; the list is then emptied, so later entries
-		// stay alive.
+		// Every tracked object is destroyed, then the list is emptied.
 		if (this.mgCmboParticle.Count > 0)
 		{
-			UnityEngine.Object.Destroy(this.mgCmboParticle[0]);
+			foreach (GameObject gameObject in this.mgCmboParticle)
+			{
+				UnityEngine.Object.Destroy(gameObject);
+			}
 			this.mgCmboParticle.Clear();
 		}
 	}
