@@ -47,7 +47,7 @@ public class AnimalHandler : MonoBehaviour
 			
 			if(InputManager.instance._ePlayerStatus == ePlayerStatus.idle)
 			{
-				GameManager.instance.PlayGoatAnimation(0);
+				GameManager.instance.PlayGoatAnimation((int)eGoatAnimation.IDLE);
 			}
 		}
 		
@@ -69,10 +69,10 @@ public class AnimalHandler : MonoBehaviour
 				StartCoroutine(ChangeCollideCondition(1));
 			}
 		
-			// Every hit branch needs an Obstacle component on the collider and status 0. It then
+			// Every hit branch needs an Obstacle component on the collider that is nothitted. It then
 			// sets the status to hitted, so each object scores at most once until its status
 			// changes back.
-			if(colision.collider.tag == "player" && (int) colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == 0)
+			if(colision.collider.tag == "player" && colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == eObstacleStatus.nothitted)
 			{
 				AudioManager.instance.GoatHittingSoundEvent();
 				colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus = eObstacleStatus.hitted;
@@ -99,7 +99,7 @@ public class AnimalHandler : MonoBehaviour
 				
 			}
 			
-			if(colision.collider.tag == "RunningPpl" && (int) colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == 0)
+			if(colision.collider.tag == "RunningPpl" && colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == eObstacleStatus.nothitted)
 			{
 				AudioManager.instance.GoatHittingSoundEvent();
 				colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus = eObstacleStatus.hitted;
@@ -113,7 +113,7 @@ public class AnimalHandler : MonoBehaviour
 				GameManager.instance.SwitchCamera();
 			}
 			
-			if(colision.collider.tag == "cheerLeader" && (int) colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == 0)
+			if(colision.collider.tag == "cheerLeader" && colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == eObstacleStatus.nothitted)
 			{
 				AudioManager.instance.GoatHittingSoundEvent();
 				colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus = eObstacleStatus.hitted;
@@ -152,7 +152,7 @@ public class AnimalHandler : MonoBehaviour
 			}
 		
 		
-			if(colision.collider.tag == "barrel" && (int) colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == 0)
+			if(colision.collider.tag == "barrel" && colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == eObstacleStatus.nothitted)
 			{
 				AudioManager.instance.GoatHittingSoundEvent();
 				colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus = eObstacleStatus.hitted;
@@ -168,7 +168,7 @@ public class AnimalHandler : MonoBehaviour
 				StartCoroutine(ObJectHandler.instance.CreateBarrel(10,colision.collider.gameObject));
 			}
 		
-			if(colision.collider.tag == "crate" && (int) colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == 0)
+			if(colision.collider.tag == "crate" && colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == eObstacleStatus.nothitted)
 			{
 				AudioManager.instance.GoatHittingSoundEvent();
 				colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus = eObstacleStatus.hitted;
@@ -182,7 +182,7 @@ public class AnimalHandler : MonoBehaviour
 				StartCoroutine(ObJectHandler.instance.CreateCrate(10,colision.collider.gameObject));
 			}
 		
-			if(colision.collider.tag == "coinCrate" && (int) colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == 0)
+			if(colision.collider.tag == "coinCrate" && colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == eObstacleStatus.nothitted)
 			{
 				AudioManager.instance.GoatHittingSoundEvent();
 				colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus = eObstacleStatus.hitted;
@@ -196,7 +196,7 @@ public class AnimalHandler : MonoBehaviour
 				StartCoroutine(ObJectHandler.instance.CreateCoinCrate(10,colision.collider.gameObject));
 			}
 		
-			if(colision.collider.tag == "ppl" && (int)colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == 0)
+			if(colision.collider.tag == "ppl" && colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == eObstacleStatus.nothitted)
 			{
 				AudioManager.instance.GoatHittingSoundEvent();
 				colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus = eObstacleStatus.hitted;
@@ -217,7 +217,7 @@ public class AnimalHandler : MonoBehaviour
 		
 			// Vehicles and tyres share the FindTyre objective. Both branches test both counts, so
 			// it completes on whichever hit comes last.
-			if(colision.collider.tag == "vlc" && (int)colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == 0)
+			if(colision.collider.tag == "vlc" && colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == eObstacleStatus.nothitted)
 			{
 				AudioManager.instance.GoatHittingSoundEvent();
 				colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus = eObstacleStatus.hitted;
@@ -232,7 +232,7 @@ public class AnimalHandler : MonoBehaviour
 				}
 			}
 		
-			if(colision.collider.tag == "tyre" && (int)colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == 0)
+			if(colision.collider.tag == "tyre" && colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == eObstacleStatus.nothitted)
 			{
 				AudioManager.instance.GoatHittingSoundEvent();
 				colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus = eObstacleStatus.hitted;
@@ -249,7 +249,7 @@ public class AnimalHandler : MonoBehaviour
 		}
 		else if(_eAnimalType == eAnimalType.WOLF)
 		{
-			if(colision.collider.tag == "cheerLeader" && (int) colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == 0)
+			if(colision.collider.tag == "cheerLeader" && colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == eObstacleStatus.nothitted)
 			{
 				colision.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus = eObstacleStatus.hitted;
 				GameManager.instance.NoOfBecomeWolfHittedCheerLeader++;
@@ -289,7 +289,7 @@ public class AnimalHandler : MonoBehaviour
 		
 		// Only a goat can take a wolf, once per wolf object. It completes the wolf objective for
 		// the current environment.
-		if(other.collider.tag  == "wolfObject" &&  (int)other.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == 0 && _eAnimalType == eAnimalType.GOAT)
+		if(other.collider.tag  == "wolfObject" &&  other.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == eObstacleStatus.nothitted && _eAnimalType == eAnimalType.GOAT)
 		{	
 			GameManager.instance._OtherAnimalTime = 30;
 			other.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus = eObstacleStatus.hitted;
@@ -311,7 +311,7 @@ public class AnimalHandler : MonoBehaviour
 		}
 		
 		// Unlike the branches above, this one applies to every animal type.
-		if(other.collider.tag == "animal" &&  (int)other.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == 0)
+		if(other.collider.tag == "animal" &&  other.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus == eObstacleStatus.nothitted)
 		{
 			Debug.Log("Got Female Goat");
 			other.collider.gameObject.GetComponent<Obstacle>()._eObstacleStatus = eObstacleStatus.hitted;

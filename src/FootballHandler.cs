@@ -16,12 +16,12 @@ public class FootballHandler : MonoBehaviour
 	
 	#region Collision_Function
 	/// <summary>
-	/// Scores once per ball while its status is 0: 500 points and a message for goals 1 to 6. The
+	/// Scores once per ball while it is nothitted: 500 points and a message for goals 1 to 6. The
 	/// goal objective fires from the target on, and achievement 1 only at exactly 15.
 	/// </summary>
 	void OnTriggerEnter(Collider other)
 	{
-		if(other.collider.name == "goalPostCollider" && (int)GetComponent<Obstacle>()._eObstacleStatus == 0)
+		if(other.collider.name == "goalPostCollider" && GetComponent<Obstacle>()._eObstacleStatus == eObstacleStatus.nothitted)
 		{
 			GetComponent<Obstacle>()._eObstacleStatus = eObstacleStatus.hitted;
 			GameManager.instance._NoOfgoal++;

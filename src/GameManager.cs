@@ -103,7 +103,7 @@ public class GameManager : MonoBehaviour
 		}
 		// Same camera offset as ChangeAnimalType uses, so both animals are framed alike.
 		InputManager.instance._MainCamera.transform.localPosition = new Vector3(0f, 1.41f, -3.11f);
-		InputManager.instance._MainCamera.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+		InputManager.instance._MainCamera.transform.localEulerAngles = Vector3.zero;
 		this._AnimalObj.transform.position = this.mvAnimalStartPosition;
 		this._AnimalObj.transform.eulerAngles = this.mvAnimalStartAngel;
 		this._AnimalObj.SetActive(true);
@@ -117,7 +117,7 @@ public class GameManager : MonoBehaviour
 		this._NoOfHitTyre = 0;
 		this._NoOfHitVlc = 0;
 		this._NoofHitGoat = 0;
-		this.PlayGoatAnimation(0);
+		this.PlayGoatAnimation((int)eGoatAnimation.IDLE);
 		AudioManager.instance.GoatStartSoundEvent();
 		ObJectHandler.instance.DestoryTruck();
 		// Health is a fraction where 1 means full; UpdateHealth triggers death at 0 or below.
@@ -474,7 +474,7 @@ public class GameManager : MonoBehaviour
 			// Records when the wolf form began, for InputManager's timing.
 			InputManager.instance._isTimeStart = true;
 			InputManager.instance._StartTime = Time.time;
-			this.PlayGoatAnimation(8);
+			this.PlayGoatAnimation((int)eGoatAnimation.RUNNING);
 			break;
 		}
 		}
@@ -485,7 +485,7 @@ public class GameManager : MonoBehaviour
 		yield return new WaitForSeconds(pfAwitingTime);
 		if (InputManager.instance._ePlayerStatus == ePlayerStatus.running)
 		{
-			this.PlayGoatAnimation(8);
+			this.PlayGoatAnimation((int)eGoatAnimation.RUNNING);
 		}
 		yield break;
 	}

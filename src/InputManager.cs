@@ -81,9 +81,9 @@ public class InputManager : MonoBehaviour
         if (Input.GetAxis("Horizontal") != 0 && _AnimalObj != null)
         {
             Vector3 v = _AnimalObj.eulerAngles;
-            // 57.29578 converts radians to degrees, so full turn input rotates about 28.6 degrees
+            // Rad2Deg converts radians to degrees, so full turn input rotates about 28.6 degrees
             // per second.
-            v.y += 57.29578f * Input.GetAxis("Horizontal") * Time.deltaTime * 0.5f;
+            v.y += Mathf.Rad2Deg * Input.GetAxis("Horizontal") * Time.deltaTime * 0.5f;
             RotatePlayer(v);
         }
         if (_ePlayerStatus == ePlayerStatus.running)
@@ -194,7 +194,7 @@ public class InputManager : MonoBehaviour
                     // Camera sits 1.41 up and 3.11 behind the restored animal, looking along its
                     // forward.
                     _MainCamera.transform.localPosition = new Vector3(0, 1.41f, -3.11f);
-                    _MainCamera.transform.localEulerAngles = new Vector3(0, 0, 0);
+                    _MainCamera.transform.localEulerAngles = Vector3.zero;
                   
 
                     // The temporary object is destroyed only after the camera has been moved off

@@ -16,7 +16,7 @@ public class OffSetManager : MonoBehaviour
 	
 	void Start () {
        
-        _mMyMaterial.mainTextureOffset=new Vector2(0, 0);
+        _mMyMaterial.mainTextureOffset=Vector2.zero;
 	}
 	void Update () {
         // Speed is per frame, not per second, so scroll rate follows frame rate.
