@@ -44,9 +44,7 @@ public class AutoDestruct : MonoBehaviour
 
     public void SetColor(float r, float g, float b, float a)
     {
-        Color tempColor = renderer.material.GetColor("_TintColor");
-        tempColor = new Color(r, g, b, a);
-        renderer.material.SetColor("_TintColor", tempColor);
+        renderer.material.SetColor("_TintColor", new Color(r, g, b, a));
     }
 
 }

@@ -144,7 +144,7 @@ public class GameManager : MonoBehaviour
 		this._screenManager.LoadScreen("GameOver");
 		this._joyesTick.SetActive(false);
 		// The score is sent to the host as a plain decimal string.
-		ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Send_Score, this._Score.ToString() + string.Empty, null);
+		ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Send_Score, this._Score.ToString(), null);
 	}
 
 	private void GamePause()
@@ -457,18 +457,17 @@ public class GameManager : MonoBehaviour
 		{
 		case eAnimalType.WOLF:
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(this._WolfPrefab) as GameObject;
-			this.mWolf = gameObject;
-			gameObject.transform.position = this._AnimalObj.transform.position;
-			gameObject.transform.eulerAngles = this._AnimalObj.transform.eulerAngles;
+			this.mWolf = UnityEngine.Object.Instantiate(this._WolfPrefab) as GameObject;
+			this.mWolf.transform.position = this._AnimalObj.transform.position;
+			this.mWolf.transform.eulerAngles = this._AnimalObj.transform.eulerAngles;
 			InputManager.instance._PreviousObject = InputManager.instance._AnimalObj;
-			GameManager.instance._AnimalObj = gameObject;
-			InputManager.instance._AnimalObj = gameObject.transform;
+			GameManager.instance._AnimalObj = this.mWolf;
+			InputManager.instance._AnimalObj = this.mWolf.transform;
 			InputManager.instance._PreviousObject.gameObject.SetActive(false);
 			// Clearing the parent first detaches the camera before it is reparented to the new
 			// wolf.
 			InputManager.instance._MainCamera.transform.parent = null;
-			InputManager.instance._MainCamera.transform.parent = gameObject.transform;
+			InputManager.instance._MainCamera.transform.parent = this.mWolf.transform;
 			InputManager.instance._MainCamera.transform.localPosition = new Vector3(0f, 1.41f, -3.11f);
 			InputManager.instance._MainCamera.transform.localEulerAngles = Vector3.zero;
 			// Records when the wolf form began, for InputManager's timing.

@@ -38,20 +38,19 @@ public class ParticleManager : MonoBehaviour
 		{
 			// Goal effects sit 2 units nearer on z than the given point, e.g. (0,1,10) spawns at
 			// (0,1,8).
-			GameObject gameObject = UnityEngine.Object.Instantiate(this._goalParticle, new Vector3(pgenerationPos.x, pgenerationPos.y, pgenerationPos.z - 2f), Quaternion.identity) as GameObject;
+			UnityEngine.Object.Instantiate(this._goalParticle, new Vector3(pgenerationPos.x, pgenerationPos.y, pgenerationPos.z - 2f), Quaternion.identity);
 			break;
 		}
 		case geParticleType.celebration:
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(this._CelebrationParticle, this._Camera.transform.position + this._Camera.transform.forward * 10f, Quaternion.identity) as GameObject;
+			UnityEngine.Object.Instantiate(this._CelebrationParticle, this._Camera.transform.position + this._Camera.transform.forward * 10f, Quaternion.identity);
 			break;
 		}
 		case geParticleType.ObstacleHitting:
 		{
 			// Camera-relative, 2 units ahead, so the hit effect shows on screen wherever the
 			// animal is.
-			GameObject gameObject = UnityEngine.Object.Instantiate(this._ObstacleHittingParticle, this._Camera.transform.position + this._Camera.transform.forward * 2f, Quaternion.identity) as GameObject;
-			this.mgCmboParticle.Add(gameObject);
+			this.mgCmboParticle.Add(UnityEngine.Object.Instantiate(this._ObstacleHittingParticle, this._Camera.transform.position + this._Camera.transform.forward * 2f, Quaternion.identity) as GameObject);
 			break;
 		}
 		}
@@ -67,9 +66,9 @@ public class ParticleManager : MonoBehaviour
 		// Every tracked object is destroyed, then the list is emptied.
 		if (this.mgCmboParticle.Count > 0)
 		{
-			foreach (GameObject gameObject in this.mgCmboParticle)
+			foreach (GameObject particle in this.mgCmboParticle)
 			{
-				UnityEngine.Object.Destroy(gameObject);
+				UnityEngine.Object.Destroy(particle);
 			}
 			this.mgCmboParticle.Clear();
 		}
