@@ -113,9 +113,9 @@ public class PopupManger : MonoBehaviour
 			{
 				// Only the direct children are moved to the "Hide" layer. Grandchildren and the
 				// root object keep their layers.
-				foreach(Transform  t2  in mlistcurrentPopUps[k].transform)
+				foreach(Transform  child  in mlistcurrentPopUps[k].transform)
 				{
-					t2.gameObject.layer= LayerMask.NameToLayer("Hide");
+					child.gameObject.layer= LayerMask.NameToLayer("Hide");
 				}
 			}
 		}
@@ -132,10 +132,10 @@ public class PopupManger : MonoBehaviour
 				
 				// This puts only the direct children on "Default", whatever layer they had before
 				// HidePopUp.
-				foreach(Transform  t2  in mlistcurrentPopUps[k].transform)
+				foreach(Transform  child  in mlistcurrentPopUps[k].transform)
 				{
 					
-					t2.gameObject.layer= LayerMask.NameToLayer("Default");
+					child.gameObject.layer= LayerMask.NameToLayer("Default");
 				}
 			}
 		}
